@@ -50,10 +50,11 @@ namespace SIEP
             int len;
             // Note is required to be non-null, since Note.Length is read here.
             if (Note.Length < SIEP_Const.Note_sz) len = Note.Length; else len = SIEP_Const.Note_sz;
-            // Note and Reserv are cleared explicitly so the header's fixed arrays always go out as
-            // zeros.
+            // Note and Reserv are cleared explicitly, then the note's first len characters are
+            // copied in byte for byte, so the rest of both fixed arrays goes out as zeros.
             for (int i = 0; i < SIEP_Const.Note_sz; i++) Hdr.Note[i] = 0;
             for (int i = 0; i < SIEP_Const.Reserv_sz; i++) Hdr.Reserv[i] = 0;
+            for (int i = 0; i < len; i++) Hdr.Note[i] = (byte)Note[i];
             // Offset of the first data byte: the data follows the 92-byte header directly.
             UInt32 inx_0_dat = (UInt32)(Marshal.SizeOf(typeof(T_SIEP_hdr)));
             // Each call replaces the shared mes_buffer, so a message returned earlier stays valid
@@ -98,6 +99,7 @@ namespace SIEP
             if (Note.Length < SIEP_Const.Note_sz) len = Note.Length; else len = SIEP_Const.Note_sz;
             for (int i = 0; i < SIEP_Const.Note_sz; i++) Hdr.Note[i] = 0;
             for (int i = 0; i < SIEP_Const.Reserv_sz; i++) Hdr.Reserv[i] = 0;
+            for (int i = 0; i < len; i++) Hdr.Note[i] = (byte)Note[i];
             UInt32 inx_0_dat = (UInt32)(Marshal.SizeOf(typeof(T_SIEP_hdr)));
             byte[] buffer = new byte[Dat_len + inx_0_dat];
             byte[] siep_hdr = Extensions.Serialize(Hdr);

@@ -11,7 +11,7 @@ using System.Timers;
 
 using System.Threading.Tasks;
 
-using ViAna1.ViAnas_Class;
+using static ViAna1.ViAnas_Class;
 
 using Utilites;
 using System.Diagnostics;

@@ -234,7 +234,7 @@ namespace UV1
             int S = Marshal.SizeOf(typeof(TServConst_V1));   
 
 
-            byte[] rawsData = new byte[Marshal.SizeOf(typeof(TServConst_V1))];
+            byte[] rawsData = new byte[Math.Max(Marshal.SizeOf(typeof(TServConst_V1)), Marshal.SizeOf(typeof(TServConst_V4)))];
             GCHandle handleS = GCHandle.Alloc(rawsData, GCHandleType.Pinned);
 
             vSC_V1 = (TServConst_V1)Marshal.PtrToStructure(

@@ -95,7 +95,7 @@ namespace UV1.Tests
                 Field<Button>(mcc, "b_Write").PerformClick();
                 Assert.Equal(Extensions.Serialize(vc), File.ReadAllBytes(rig.DevFile("vibcor.bin")));
 
-                Field<TextBox>(mcc, "tb_Value").Text = "2.5";
+                Field<TextBox>(mcc, "tb_Value").Text = 2.5f.ToString();
                 grid.Rows[5].Cells[2].Value = "555";
                 Field<Button>(mcc, "b_Write").PerformClick();
                 T_SIEP_VibCor written = File.ReadAllBytes(rig.DevFile("vibcor.bin")).Deserialize<T_SIEP_VibCor>();

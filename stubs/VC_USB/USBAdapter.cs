@@ -116,13 +116,12 @@ namespace VC_USB
             Dictionary<string, string> device = File.ReadAllLines(Path.Combine(Dir, "device.txt"))
                 .Where(l => l.Contains("="))
                 .ToDictionary(l => l.Substring(0, l.IndexOf('=')).Trim(), l => l.Substring(l.IndexOf('=') + 1).Trim());
-            string value;
+            Func<string, UInt32> number = key => device.TryGetValue(key, out string value) ? UInt32.Parse(value) : 0;
             byte[] message = SIEP_Class.Create_SIEP_gSbID(cmd, (UInt32)data.Length, data,
-                device.TryGetValue("Note", out value) ? value : "",
-                device.TryGetValue("Device_ID", out value) ? UInt32.Parse(value) : 0);
+                device.TryGetValue("Note", out string note) ? note : "", number("Device_ID"));
             T_SIEP_hdr Hdr = message.Deserialize<T_SIEP_hdr>();
-            Hdr.FirmWare_ver = device.TryGetValue("FirmWare_ver", out value) ? UInt32.Parse(value) : 0;
-            Hdr.Device_Number = device.TryGetValue("Device_Number", out value) ? UInt32.Parse(value) : 0;
+            Hdr.FirmWare_ver = number("FirmWare_ver");
+            Hdr.Device_Number = number("Device_Number");
             Extensions.Serialize(Hdr).CopyTo(message, 0);
 
             reply = new byte[(message.Length + szInBlock - 1) / szInBlock * szInBlock];

@@ -2,7 +2,10 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using SIEP;
+using Utilites;
 using Xunit;
+using static SIEP.SIEP_Class;
 
 namespace UV1.Tests
 {
@@ -115,6 +118,30 @@ namespace UV1.Tests
                 rig.Call("timer2_Tick");
 
                 Assert.Equal(status, rig.Text("label8"));
+            }
+        }
+
+        // a reply whose SIEP ID is wrong, or whose Dat_len runs past what was received
+        [Theory]
+        [InlineData(1u, 0u)]
+        [InlineData((uint)SIEP_Const.SIEP_ID, 600u)]
+        public void Reply_that_is_not_whole_SIEP_is_dropped(uint id, uint datLen)
+        {
+            using (Rig rig = new Rig())
+            {
+                T_SIEP_hdr hdr = SIEP_Class.Create_SIEP(T_SIEP_cmd.SIEPcmd_SndStatus, 0, new byte[1], "status").Deserialize<T_SIEP_hdr>();
+                hdr.ID = id;
+                hdr.Dat_len = datLen;
+                byte[] reply = new byte[512];
+                Extensions.Serialize(hdr).CopyTo(reply, 0);
+                rig.Set("USB_message", reply);
+                rig.Set("URec_state", MainForm.T_USB_Rec_state.URS_Recieved);
+
+                rig.Call("timer2_Tick");
+
+                Assert.Contains("Ошибка приема протокола UTLP", rig.Text("textBox1"));
+                Assert.Equal(MainForm.T_USB_Rec_state.URS_Idle, rig.Get<MainForm.T_USB_Rec_state>("URec_state"));
+                Assert.Equal("неизвестна", rig.Text("l_FW_ver"));
             }
         }
 

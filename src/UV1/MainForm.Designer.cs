@@ -73,7 +73,7 @@ namespace UV1
             this.оболочкаToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.настройкаToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.тестированиеToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.XLS_HarmTable_ToolStripMenuItem = new System.Windows.Forms.ToolStripTextBox();
+            this.XLS_HarmTable_ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.каталогЭкспортаToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.Exp_Dir_ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.шаблонКалибровочнойТаблицыToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -815,7 +815,7 @@ namespace UV1
         private System.Windows.Forms.ToolStripMenuItem оболочкаToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem настройкаToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem тестированиеToolStripMenuItem;
-        private System.Windows.Forms.ToolStripTextBox XLS_HarmTable_ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem XLS_HarmTable_ToolStripMenuItem;
         private System.Windows.Forms.Button button4;
         private System.Windows.Forms.Label label12;
         private System.Windows.Forms.Label label10;

@@ -771,7 +771,7 @@ namespace UV1
                                         }
                                         sFN = sFN + i.ToString() + ".bmp"; 
 
-                                        String PathImage = Exp_Dir + "\\" + sFN;
+                                        String PathImage = System.IO.Path.Combine(Exp_Dir, sFN);
 
 
                                         if (!File.Exists(PathImage))

@@ -41,6 +41,13 @@ namespace UV1.Tests
                 DeviceScreen screen = Rig.Open<DeviceScreen>();
                 Assert.True(screen.Visible);
                 AssertPixels(screen.pictureBox1.Image);
+                Assert.True(File.Exists(Path.Combine(rig.Exp, "V1_0.bmp")));
+
+                rig.Call("button6_Click");
+                rig.Call("timer2_Tick");
+                using (Image saved = Image.FromFile(Path.Combine(rig.Exp, "V1_1.bmp")))
+                    AssertPixels(saved);
+                Assert.Equal(new[] { "dev", "exp" }, Directory.GetFileSystemEntries(rig.Root).Select(Path.GetFileName).OrderBy(n => n));
             }
         }
 

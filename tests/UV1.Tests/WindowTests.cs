@@ -139,6 +139,9 @@ namespace UV1.Tests
 
                 Assert.Equal(chosen, rig.Get<string>(field));
                 Assert.Equal(chosen, rig.Get<ToolStripItem>(menuItem).Text);
+                // a restart reads the settings back from the user.config files
+                object settings = typeof(MainForm).Assembly.GetType("UV1.Properties.Settings").GetProperty("Default").GetValue(null);
+                settings.GetType().GetMethod("Reload").Invoke(settings, null);
                 using (MainForm restarted = new MainForm())
                     Assert.Equal(chosen, typeof(MainForm).GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(restarted));
             }

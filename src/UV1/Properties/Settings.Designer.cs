@@ -14,7 +14,6 @@ namespace UV1.Properties {
 
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.SettingsManageabilityAttribute(global::System.Configuration.SettingsManageability.Roaming)]
         [global::System.Configuration.DefaultSettingValueAttribute("")]
         public string XLS_HarmTable {
             get {

@@ -20,6 +20,14 @@ namespace UV1.Tests
         public readonly string Dev, Exp;
         public readonly MainForm Form;
 
+        // the user settings of a test run go to a folder of their own (Mono keeps them under the XDG folders)
+        static Rig()
+        {
+            string settings = Path.Combine(Path.GetTempPath(), "uv1_settings_" + Guid.NewGuid().ToString("N"));
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(settings, "config"));
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(settings, "data"));
+        }
+
         public Rig(int deviceId = 200, int firmware = 349)
         {
             Dev = Path.Combine(Root, "dev");

@@ -53,8 +53,11 @@ namespace UV1.Tests
             return m.Invoke(Form, args);
         }
 
-        public T Get<T>(string field) =>
-            (T)typeof(MainForm).GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Form);
+        public T Get<T>(string field) => Field<T>(Form, field);
+
+        /// <summary>A private field of any of the program's forms.</summary>
+        public static T Field<T>(Form form, string name) =>
+            (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
 
         public void Set(string field, object value) =>
             typeof(MainForm).GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(Form, value);

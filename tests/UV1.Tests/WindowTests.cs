@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Utilites;
 using Xunit;
@@ -70,9 +69,6 @@ namespace UV1.Tests
             }
         }
 
-        private static T Field<T>(Form form, string name) =>
-            (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
-
         [Fact]
         public unsafe void Coefficient_correction_is_shown_and_written_back()
         {
@@ -91,20 +87,20 @@ namespace UV1.Tests
                 rig.Call("timer2_Tick");
                 Manual_Coef_Correction mcc = Rig.Open<Manual_Coef_Correction>();
                 Assert.True(mcc.Visible);
-                Assert.Equal("3", Field<Label>(mcc, "l_iChannel").Text);
-                Assert.Equal("900", Field<TextBox>(mcc, "tb_iR").Text);
-                DataGridView grid = Field<DataGridView>(mcc, "dgv_Points");
+                Assert.Equal("3", Rig.Field<Label>(mcc, "l_iChannel").Text);
+                Assert.Equal("900", Rig.Field<TextBox>(mcc, "tb_iR").Text);
+                DataGridView grid = Rig.Field<DataGridView>(mcc, "dgv_Points");
                 Assert.Equal(32, grid.Rows.Count);
                 Assert.Equal("105", grid.Rows[5].Cells[1].Value);
 
-                Field<TextBox>(mcc, "tb_Value").Text = "abc";
+                Rig.Field<TextBox>(mcc, "tb_Value").Text = "abc";
                 Rig.AnswerDialog();
-                Field<Button>(mcc, "b_Write").PerformClick();
+                Rig.Field<Button>(mcc, "b_Write").PerformClick();
                 Assert.Equal(Extensions.Serialize(vc), File.ReadAllBytes(rig.DevFile("vibcor.bin")));
 
-                Field<TextBox>(mcc, "tb_Value").Text = 2.5f.ToString();
+                Rig.Field<TextBox>(mcc, "tb_Value").Text = 2.5f.ToString();
                 grid.Rows[5].Cells[2].Value = "555";
-                Field<Button>(mcc, "b_Write").PerformClick();
+                Rig.Field<Button>(mcc, "b_Write").PerformClick();
                 T_SIEP_VibCor written = File.ReadAllBytes(rig.DevFile("vibcor.bin")).Deserialize<T_SIEP_VibCor>();
                 Assert.Equal(555, written.Points_Out[5]);
                 Assert.Equal(204, written.Points_Out[4]);
@@ -143,7 +139,7 @@ namespace UV1.Tests
                 object settings = typeof(MainForm).Assembly.GetType("UV1.Properties.Settings").GetProperty("Default").GetValue(null);
                 settings.GetType().GetMethod("Reload").Invoke(settings, null);
                 using (MainForm restarted = new MainForm())
-                    Assert.Equal(chosen, typeof(MainForm).GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(restarted));
+                    Assert.Equal(chosen, Rig.Field<string>(restarted, field));
             }
         }
 

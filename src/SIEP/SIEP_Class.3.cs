@@ -59,7 +59,7 @@ namespace SIEP
             UInt32 inx_0_dat = (UInt32)(Marshal.SizeOf(typeof(T_SIEP_hdr)));
             // Each call replaces the shared mes_buffer, so a message returned earlier stays valid
             // only until the next call.
-            mes_buffer = new byte[Dat_len + inx_0_dat + 1];
+            mes_buffer = new byte[Dat_len + inx_0_dat];
 
             // The header must be fully filled before serialising, because the copy is taken here.
             byte[] siep_hdr = Extensions.Serialize(Hdr);

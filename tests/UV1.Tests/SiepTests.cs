@@ -27,6 +27,7 @@ namespace UV1.Tests
             Assert.Equal(92u, hdr.Hdr_len);
             Assert.Equal(3u, hdr.Dat_len);
             Assert.Equal(95u, hdr.FullLen);
+            Assert.Equal(95, message.Length);
             Assert.Equal(T_SIEP_cmd.SIEPcmd_Snd_FS, hdr.cmd);
             Assert.Equal(new byte[] { 7, 8, 9 }, message.Skip(92).Take(3));
 

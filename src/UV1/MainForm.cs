@@ -155,7 +155,7 @@ namespace UV1
         private bool IsSymbolOk(byte b)
         {
             if ((b >= 0x30) && (b <= 0x39)) return true;
-            else if ((b >= 0x41) && (b <= 0xA5)) return true;
+            else if ((b >= 0x41) && (b <= 0x5A)) return true;
             else if ((b >= 0x61) && (b <= 0x7A)) return true;
             else if ((b >= 0xC0) && (b <= 0xFF)) return true;
             else return false;
@@ -424,7 +424,7 @@ namespace UV1
                                     szData = UTLPH_rcv.UTL_data_size;
                                     crc16 = UTLPH_rcv.CRC16;
                                     for (int i = 0; i < szData; i++)
-                                        tmp_buf[i] = USB_message[i];
+                                        tmp_buf[i] = USB_message[szTrHd + i];
                                     break;
                                 case USB_Const.SIEP_ID:
                                     szTrHd = 0x00;
@@ -457,7 +457,6 @@ namespace UV1
                                         }
 
                                         CRC16 = SIEP_Class.GetCRC_AAAA(pointfB,(uint)szData) ;
-                                         CRC16 = (ushort)crc16;
                                         if (CRC16 == crc16)
                                         {
                                             URec_state = T_USB_Rec_state.URS_Recieved;
@@ -567,6 +566,8 @@ namespace UV1
           
             textBox1.AppendText("Отправлено " + len_snd.ToString() + " байт \n");
             ReadThreadProc(adapter);
+            Is_USB_Busy = false;
+            adapter.Dispose();
 
           
 
@@ -753,6 +754,7 @@ namespace UV1
 
                                 if (t_im_cyrcle.Enabled)
                                 {
+                                    if (pb_dev_image.Image != null) pb_dev_image.Image.Dispose();
                                     pb_dev_image.Image = bmpScreen;
                                 }
                                 else
@@ -931,7 +933,9 @@ namespace UV1
                         }
 
 
-                        Task.Factory.StartNew(EReport_ViAnas);
+                        UInt32 rep_Device_ID = Device_ID;
+                        string rep_FileName = gEFileName;
+                        Task.Factory.StartNew(() => EReport_ViAnas(rep_Device_ID, rep_FileName));
 
 
                         break;
@@ -1214,7 +1218,7 @@ namespace UV1
             IsFWNeedUpdate = -1;
         }
 
-        public void EReport_ViAnas()
+        public void EReport_ViAnas(UInt32 Device_ID, string gEFileName)
         {
             // выполняется в другом потоке
             ExcellReporter_Invoker Lbl_Invoker = new ExcellReporter_Invoker(Report_Lbl);

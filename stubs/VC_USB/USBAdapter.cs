@@ -2,7 +2,7 @@
 // memory is the folder named by the environment variable VC_USB_DEVICE: device.txt (Note,
 // Device_ID, FirmWare_ver, Device_Number as key=value lines) and the files that hold its tables.
 // Each written request is answered as the instrument would, with a bare SIEP message handed out
-// 512 bytes at a time.
+// 512 bytes at a time; its CRC16_Message sums the whole message with that field zeroed.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -122,6 +122,10 @@ namespace VC_USB
             T_SIEP_hdr Hdr = message.Deserialize<T_SIEP_hdr>();
             Hdr.FirmWare_ver = number("FirmWare_ver");
             Hdr.Device_Number = number("Device_Number");
+            // контрольная сумма всего сообщения при нулевом поле CRC16_Message, как её проверяет приём
+            Hdr.CRC16_Message = 0;
+            Extensions.Serialize(Hdr).CopyTo(message, 0);
+            unsafe { fixed (byte* p = message) Hdr.CRC16_Message = GetCRC_AAAA(p, Hdr.FullLen); }
             Extensions.Serialize(Hdr).CopyTo(message, 0);
 
             reply = new byte[(message.Length + szInBlock - 1) / szInBlock * szInBlock];

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using SIEP;
 using Utilites;
@@ -142,6 +143,25 @@ namespace UV1.Tests
                 Assert.Contains("Ошибка приема протокола UTLP", rig.Text("textBox1"));
                 Assert.Equal(MainForm.T_USB_Rec_state.URS_Idle, rig.Get<MainForm.T_USB_Rec_state>("URec_state"));
                 Assert.Equal("неизвестна", rig.Text("l_FW_ver"));
+            }
+        }
+
+        // a reply with one data byte changed on the cable fails its checksum and is not saved
+        [Fact]
+        public void Reply_changed_on_the_way_is_dropped()
+        {
+            using (Rig rig = new Rig())
+            {
+                File.WriteAllBytes(rig.DevFile("fs.bin"), new byte[600]);
+                byte[] request = new byte[16].Concat(SIEP_Class.Create_SIEP(T_SIEP_cmd.SIEPcmd_Get_FS, 0, new byte[1], "FS")).ToArray();
+                VC_USB.USBAdapter adapter = new VC_USB.USBAdapter();
+                adapter.Write(request, 0, request.Length);
+                ((byte[])typeof(VC_USB.USBAdapter).GetField("reply", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(adapter))[92 + 550] = 1;
+
+                rig.Call("ReadThreadProc", adapter);
+                rig.Call("timer2_Tick");
+
+                Assert.False(File.Exists(Path.Combine(rig.Exp, "V1_SN17.hex")));
             }
         }
 

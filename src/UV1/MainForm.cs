@@ -503,7 +503,6 @@ namespace UV1
         private bool Is_USB_Busy=false;
         private unsafe void UTLP_snd(byte[] data_snd,int len_snd)
         {
-            const int szInBlock = 512;
 
 
             USB_pck_sz = 0;
@@ -515,10 +514,10 @@ namespace UV1
             int szPack;
 
 
-            if ((Marshal.SizeOf(typeof(T_USB_TransportLevelHeader)) + len_snd) % szInBlock == 0)
+            if ((Marshal.SizeOf(typeof(T_USB_TransportLevelHeader)) + len_snd) % USB_Const.szInBlock == 0)
                 szPack = Marshal.SizeOf(typeof(T_USB_TransportLevelHeader)) + len_snd;
             else
-                szPack = ((Marshal.SizeOf(typeof(T_USB_TransportLevelHeader)) + len_snd) / szInBlock + 1) * szInBlock;
+                szPack = ((Marshal.SizeOf(typeof(T_USB_TransportLevelHeader)) + len_snd) / USB_Const.szInBlock + 1) * USB_Const.szInBlock;
 
             byte[] Data_packet = new byte[szPack];
 
@@ -639,10 +638,10 @@ namespace UV1
                 }
 
                 int nt = 0;
-                byte[] dnoteT = new byte[32];
+                byte[] dnoteT = new byte[SIEP_Class.SIEP_Const.Note_sz];
                 unsafe
                 {
-                    for (int i = 0; i < 32; i++)
+                    for (int i = 0; i < SIEP_Class.SIEP_Const.Note_sz; i++)
                         if (X_Sieph.Note[i] != 0)
                         {
                             if (IsSymbolOk(X_Sieph.Note[i]))
@@ -655,17 +654,17 @@ namespace UV1
                             break;
                         }
 
-                    dnoteT[31] = 0;
+                    dnoteT[SIEP_Class.SIEP_Const.Note_sz - 1] = 0;
                 }
 
                 Device_ID = X_Sieph.Device_ID;
                 switch (Device_ID) 
                 {
-                    case 200: // ViAna-1
+                    case Const.DeviceID_V1: // ViAna-1
                     default:
                         gEFileName = "V1_"+ Encoding.Default.GetString(dnoteT, 0, nt);
                         break;
-                    case 240: // ViAna-4
+                    case Const.DeviceID_V4: // ViAna-4
                         gEFileName = "V4_" + Encoding.Default.GetString(dnoteT, 0, nt);
                         break;
                 }
@@ -764,10 +763,10 @@ namespace UV1
                                         string sFN="";
                                         switch (Device_ID)
                                         {
-                                            case 200: // ViAna-1
+                                            case Const.DeviceID_V1: // ViAna-1
                                                 sFN = "V1_";
                                                 break;
-                                            case 240: // ViAna-4
+                                            case Const.DeviceID_V4: // ViAna-4
                                                 sFN = "V4_";
                                                 break;
                                         }
@@ -834,10 +833,10 @@ namespace UV1
 
                         switch (Device_ID)
                                 {
-                            case 200: // ViAna-1
+                            case Const.DeviceID_V1: // ViAna-1
                                 gEFileName = "V1_HT_" + vHT.UserNumber.ToString();
                                 break;
-                            case 240: // ViAna-4
+                            case Const.DeviceID_V4: // ViAna-4
                                 gEFileName = "V4_HT_" + vHT.UserNumber.ToString();
                                 break;
                         }
@@ -858,10 +857,10 @@ namespace UV1
 
                         switch (Device_ID)
                         {
-                            case 200:
+                            case Const.DeviceID_V1:
                                 DeviceName_lbl.Text = "ViAna-1";
                                 break;
-                            case 240:
+                            case Const.DeviceID_V4:
                                 DeviceName_lbl.Text = "ViAna-4";
                                 break;
                         }
@@ -875,7 +874,7 @@ namespace UV1
                         DeviceName_lbl.Refresh();
                         Protocol_lbl.Refresh();
 
-                        if ((emb_FW_ver> 0) && (X_Sieph.FirmWare_ver < emb_FW_ver)&&(Device_ID== 200))
+                        if ((emb_FW_ver> 0) && (X_Sieph.FirmWare_ver < emb_FW_ver)&&(Device_ID== Const.DeviceID_V1))
                             if(IsFWNeedUpdate<0)
                             {
                                 IsFWNeedUpdate = emb_FW_ver;
@@ -899,11 +898,11 @@ namespace UV1
                         int szSTr;
                         switch(Device_ID)
                         {
-                            case 200: // ViAna-1
+                            case Const.DeviceID_V1: // ViAna-1
                             default:
                                 szSTr = Marshal.SizeOf(typeof(TServConst_V1));
                                 break;
-                            case 240: // ViAna-4
+                            case Const.DeviceID_V4: // ViAna-4
                                 szSTr = Marshal.SizeOf(typeof(TServConst_V4));
                                 break;
                         }
@@ -919,13 +918,13 @@ namespace UV1
 
                         switch (Device_ID)
                         {
-                            case 200:
+                            case Const.DeviceID_V1:
                             default:
                                 TServConst_V1 vSC_V1_8000 = data8000.Deserialize<TServConst_V1>();
                                 vSC_V1 = vSC_V1_8000;
                                 ServConstProperty.SelectedObject = vSC_V1;
                                 break;
-                            case 240:
+                            case Const.DeviceID_V4:
                                 TServConst_V4 vSC_V4_8000 = data8000.Deserialize<TServConst_V4>();
                                 vSC_V4 = vSC_V4_8000;
                                 ServConstProperty.SelectedObject = vSC_V4;
@@ -1137,7 +1136,7 @@ namespace UV1
                             (UInt32)0,
                             Message,
                             "Circuit Testing",
-                            0x31565448);
+                            V1_Const.V1_HarmTable_ID);
 
 
             UTLP_snd(Packet, Marshal.SizeOf(typeof(SIEP_Class.T_SIEP_hdr)));
@@ -1228,11 +1227,11 @@ namespace UV1
             String sRep = null;
             switch (Device_ID) 
             {
-                case 200:
+                case Const.DeviceID_V1:
                     sRep = CreateExcellCalibrationReport_Viana1(gEFileName+".xls", vSC_V1);
                     Created = true;
                     break;
-                case 240:
+                case Const.DeviceID_V4:
                     sRep = CreateExcellCalibrationReport_Viana4(gEFileName + ".xls", vSC_V4);
                     Created = true;
                     break;

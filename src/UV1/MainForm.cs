@@ -231,8 +231,6 @@ namespace UV1
             USB_message     = new byte[1];
             StartRequest    = 1;
 
-            int S = Marshal.SizeOf(typeof(TServConst_V1));   
-
 
             byte[] rawsData = new byte[Math.Max(Marshal.SizeOf(typeof(TServConst_V1)), Marshal.SizeOf(typeof(TServConst_V4)))];
             GCHandle handleS = GCHandle.Alloc(rawsData, GCHandleType.Pinned);
@@ -582,8 +580,7 @@ namespace UV1
 
             string str=CreateExcellHarmTableReport_Viana1(gEFileName, vHT);
 
-            ExcellReporter_Invoker Lbl_Invoker1 = new ExcellReporter_Invoker(Report_Lbl);
-            Invoke(Lbl_Invoker1, new object[] { str });
+            Invoke(Lbl_Invoker, new object[] { str });
 
             ExcellReporter_Invoker TB_Invoker = new ExcellReporter_Invoker(Report_TB);
             Invoke(TB_Invoker, new object[] { "Сохранено в файл "+str +" \n" });
@@ -920,13 +917,11 @@ namespace UV1
                         {
                             case Const.DeviceID_V1:
                             default:
-                                TServConst_V1 vSC_V1_8000 = data8000.Deserialize<TServConst_V1>();
-                                vSC_V1 = vSC_V1_8000;
+                                vSC_V1 = data8000.Deserialize<TServConst_V1>();
                                 ServConstProperty.SelectedObject = vSC_V1;
                                 break;
                             case Const.DeviceID_V4:
-                                TServConst_V4 vSC_V4_8000 = data8000.Deserialize<TServConst_V4>();
-                                vSC_V4 = vSC_V4_8000;
+                                vSC_V4 = data8000.Deserialize<TServConst_V4>();
                                 ServConstProperty.SelectedObject = vSC_V4;
                                 break;
                         }
@@ -1238,8 +1233,7 @@ namespace UV1
             }
             if(Created)
             { 
-                ExcellReporter_Invoker Lbl_Invoker2 = new ExcellReporter_Invoker(Report_Lbl);
-                Invoke(Lbl_Invoker2, new object[] { sRep});
+                Invoke(Lbl_Invoker, new object[] { sRep});
                 // сообщение о записи  файла  
                 ExcellReporter_Invoker TB_Invoker = new ExcellReporter_Invoker(Report_TB);
                 Invoke(TB_Invoker, new object[] { "Сохранено " + sRep + "\n" });

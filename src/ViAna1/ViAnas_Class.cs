@@ -188,9 +188,7 @@ namespace ViAna1
                 set
                 {
                     // The setter writes element by element into the existing CD_Ampl array, so the
-                    // struct must come from marshalling or have that array assigned first; the
-                    // local array is never used.
-                    T_TransCh[,] Массив = new T_TransCh[3, 33];
+                    // struct must come from marshalling or have that array assigned first.
                     for (int i = 0; i < 3; i++) // 6 датчиков + 3 возд.кан
                         for (int j = 0; j < 33; j++)
                             CD_Ampl[i * 33 + j] = value[i, j];
@@ -222,8 +220,6 @@ namespace ViAna1
                     // The setter copies values in place into CD_Phase and needs a [3,10,25] input;
                     // a smaller array throws IndexOutOfRangeException partway through, leaving
                     // some elements already written.
-                    Int16[,,] Массив = new Int16[3, 10, 25];
-
                     for (int i = 0; i < 3; i++)
                         for (int j = 0; j < 10; j++)
                             for (int k = 0; k < 25; k++)
@@ -393,7 +389,6 @@ namespace ViAna1
                 }
                 set
                 {
-                    T_TransCh[,] Массив = new T_TransCh[V4_Const.V4_Mark, 33];
                     for (int i = 0; i < V4_Const.V4_Mark; i++) // 6 датчиков + 3 возд.кан
                         for (int j = 0; j < 33; j++)
                             CD_Ampl[i * 33 + j] = value[i, j];
@@ -420,8 +415,6 @@ namespace ViAna1
                 }
                 set
                 {
-                    Int16[,,] Массив = new Int16[V4_Const.V4_Mark, 10, 25];
-
                     for (int i = 0; i < V4_Const.V4_Mark; i++)
                         for (int j = 0; j < 10; j++)
                             for (int k = 0; k < 25; k++)
@@ -448,8 +441,6 @@ namespace ViAna1
                 }
                 set
                 {
-                    T_CalPoint[,,] Массив = new T_CalPoint[V4_Const.V4_Mark, 10, 25];
-
                     for (int i = 0; i < V4_Const.V4_Mark; i++)
                         for (int j = 0; j < 10; j++)
                             for (int k = 0; k < 25; k++)
@@ -550,7 +541,6 @@ namespace ViAna1
                 }
                 set
                 {
-                    THarmPoint[,] L_VectPoint = new THarmPoint[V1_Const.NumHarmPoints, 4];
                     // The setter reads value[i, j] only for j < 3 and writes into the existing
                     // VectPoint array, which must already hold 45 elements.
                     for (int i = 0; i < V1_Const.NumHarmPoints; i++)

@@ -335,10 +335,10 @@ namespace UV1
                         }
                         else if (ID == USB_Const.SIEP_ID)
                         {
-                            uint  Sieph_SzTa = (uint)Marshal.SizeOf(typeof(SIEP_Class.T_SIEP_hdr));    
-                            byte[] BuffSieph = new byte[Sieph_SzTa];
+                            uint  szSieph = (uint)Marshal.SizeOf(typeof(SIEP_Class.T_SIEP_hdr));    
+                            byte[] BuffSieph = new byte[szSieph];
 
-                            for (int i = 0; i < Sieph_SzTa; i++) BuffSieph[i] = LoadBuff[i];
+                            for (int i = 0; i < szSieph; i++) BuffSieph[i] = LoadBuff[i];
 
                             SIEP_Class.T_SIEP_hdr X_Sieph = BuffSieph.Deserialize<SIEP_Class.T_SIEP_hdr>();
 
@@ -355,7 +355,7 @@ namespace UV1
                                 SIEP_rcv = X_Sieph;
                             }
 
-                            if ((X_Sieph.FullLen < Sieph_SzTa) || (X_Sieph.FullLen > int.MaxValue))
+                            if ((X_Sieph.FullLen < szSieph) || (X_Sieph.FullLen > int.MaxValue))
                             {
                                 textBox1.AppendText("Ошибка приема протокола SIEP\n");
                                 textBox1.Refresh();
@@ -908,20 +908,20 @@ namespace UV1
                         if (USB_message.Length < szSiep + szSTr)
                             break;
 
-                        var data8000 = new byte[szSTr + 100];
+                        var dataServConst = new byte[szSTr + 100];
 
                         for (int i = 0; i < szSTr; i++)
-                            data8000[i] = USB_message[szSiep + i];
+                            dataServConst[i] = USB_message[szSiep + i];
 
                         switch (Device_ID)
                         {
                             case Const.DeviceID_V1:
                             default:
-                                vSC_V1 = data8000.Deserialize<TServConst_V1>();
+                                vSC_V1 = dataServConst.Deserialize<TServConst_V1>();
                                 ServConstProperty.SelectedObject = vSC_V1;
                                 break;
                             case Const.DeviceID_V4:
-                                vSC_V4 = data8000.Deserialize<TServConst_V4>();
+                                vSC_V4 = dataServConst.Deserialize<TServConst_V4>();
                                 ServConstProperty.SelectedObject = vSC_V4;
                                 break;
                         }
@@ -1098,7 +1098,7 @@ namespace UV1
                 byte[] Message = new byte[16];
                 byte[] Packet = SIEP_Class.Create_SIEP(
                                 SIEP_Class.T_SIEP_cmd.SIEPcmd_GetStatus,
-                                (UInt32)0,
+                                0,
                                 Message,
                                 "status");
 
@@ -1128,7 +1128,7 @@ namespace UV1
             byte[] Message = new byte[1];
             byte[] Packet = SIEP_Class.Create_SIEP_gSbID(
                             SIEP_Class.T_SIEP_cmd.SIEPcmd_GetStructByID,
-                            (UInt32)0,
+                            0,
                             Message,
                             "Circuit Testing",
                             V1_Const.V1_HarmTable_ID);
@@ -1147,7 +1147,7 @@ namespace UV1
             byte[] Message = new byte[1];
             byte[] Packet = SIEP_Class.Create_SIEP(
                          SIEP_Class.T_SIEP_cmd.SIEPcmd_GetScreen_V1,
-                         (UInt32)0,
+                         0,
                          Message,
                          "Circuit Testing");
 
@@ -1164,7 +1164,7 @@ namespace UV1
             byte[] Message = new byte[1];
             byte[] Packet = SIEP_Class.Create_SIEP(
                          SIEP_Class.T_SIEP_cmd.SIEPcmd_Get_FS_Cashe,
-                         (UInt32)0,
+                         0,
                          Message,
                          "Circuit Testing");
 
@@ -1181,7 +1181,7 @@ namespace UV1
             byte[] Message = new byte[1];
             byte[] Packet = SIEP_Class.Create_SIEP(
                          SIEP_Class.T_SIEP_cmd.SIEPcmd_Get_FS,
-                         (UInt32)0,
+                         0,
                          Message,
                          "Circuit Testing");
 
@@ -1246,7 +1246,7 @@ namespace UV1
                 byte[] Message = new byte[1];
                 byte[] Packet = SIEP_Class.Create_SIEP(
                                 Cmd,
-                            (UInt32)0,
+                            0,
                             Message,
                             "Circuit Testing");
             
@@ -1305,7 +1305,7 @@ namespace UV1
             byte[] Message = new byte[1];
             byte[] Packet = SIEP_Class.Create_SIEP(
                          SIEP_Class.T_SIEP_cmd.SIEPcmd_GetScreen_V1,
-                         (UInt32)0,
+                         0,
                          Message,
                          "Circuit Testing");
 
@@ -1320,7 +1320,7 @@ namespace UV1
             byte[] Message = new byte[1];
             byte[] Packet = SIEP_Class.Create_SIEP(
                          SIEP_Class.T_SIEP_cmd.SIEPcmd_Archive_DEL,
-                         (UInt32)0,
+                         0,
                          Message,
                          "Archive delete");
 
@@ -1362,7 +1362,7 @@ namespace UV1
 
             UTLP_snd(SIEP_Class.Create_SIEP(
                 SIEP_Class.T_SIEP_cmd.SIEPcmd_GetVibrationCor,
-                (UInt32)0,
+                0,
                 new byte[1],
                 "Coefficient correction"),
                 Marshal.SizeOf(typeof(SIEP_Class.T_SIEP_hdr)));

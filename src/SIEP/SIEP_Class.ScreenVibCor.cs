@@ -1,5 +1,4 @@
 using System;
-using UV1;
 
 namespace SIEP
 {
@@ -14,15 +13,9 @@ namespace SIEP
         /// </summary>
         public enum T_SIEP_pixarc : UInt32
         {
-            /// <summary>
-            /// Stored as a UInt32, so pixarc takes 4 bytes of the 64-byte T_SIEP_HdrScr: five
-            /// 4-byte fields (20) plus an 11-int reserve (44).
-            /// </summary>
             SIEPpa_None = 0,
             /// <summary>
-            /// The only pixel format defined here. T_SIEP_VibCor is laid out the same fixed way: 16
-            /// bytes of header fields, 32 floats (128) and two arrays of 32 ushorts (64 each),
-            /// totalling the 272 in Len.
+            /// The only pixel format defined here.
             /// </summary>
             SIEPpa_565 = 0x00050605,
             /// <summary>
@@ -34,6 +27,10 @@ namespace SIEP
         /// <summary>
         /// 64 полный заголовок заставки
         /// </summary>
+        /// <remarks>
+        /// pixarc is stored as a UInt32, so it takes 4 bytes of the 64: five 4-byte fields (20)
+        /// plus an 11-int reserve (44).
+        /// </remarks>
         public unsafe struct T_SIEP_HdrScr
         {
 
@@ -80,6 +77,10 @@ namespace SIEP
         /// <summary>
         /// Заготовка Заголовка структуры байтов для каждого вибродатчика
         /// </summary>
+        /// <remarks>
+        /// Laid out in a fixed way: 16 bytes of header fields, 32 floats (128) and two arrays of
+        /// 32 ushorts (64 each), totalling the 272 in Len.
+        /// </remarks>
         public unsafe struct T_SIEP_VibCor
         {
 

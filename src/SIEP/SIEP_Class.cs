@@ -7,12 +7,12 @@ namespace SIEP
         /// <summary>
         /// перечень всех комманд поддерживаемых
         /// </summary>
+        /// <remarks>
+        /// The underlying type is UInt32, so cmd takes 4 bytes in T_SIEP_hdr; each value is
+        /// stored as-is in the header and must match the instrument's codes.
+        /// </remarks>
         public enum T_SIEP_cmd : UInt32
         {
-            /// <summary>
-            /// The underlying type is UInt32, so cmd takes 4 bytes in T_SIEP_hdr; each value is
-            /// stored as-is in the header and must match the instrument's codes.
-            /// </summary>
             SIEPcmd_Ok = 0, // команда выпонена без ошибок
             SIEPcmd_GetFile = 0x77A565D0,// запрос файла с указанным именем и объемом
             SIEPcmd_SndCalibr = 0x452EF120,
@@ -66,6 +66,10 @@ namespace SIEP
         /// <summary>
         /// 92 Байт. Идентификационный заголовок для каждого сообщения
         /// </summary>
+        /// <remarks>
+        /// Layout: seven UInt32 fields (28 bytes), Note (32, so 60), four UInt32 fields (16, so
+        /// 76), Reserv (16), giving 92 bytes, the value Create_SIEP writes to Hdr_len.
+        /// </remarks>
         public unsafe struct T_SIEP_hdr
         {
             /// <summary>
@@ -112,10 +116,6 @@ namespace SIEP
             /// Используется для информации и сравнения версий железа
             /// </summary>
             public UInt32 Device_Number;// Используется для информации и сравнения версий железа
-            /// <summary>
-            /// Layout: seven UInt32 fields (28 bytes), Note (32, so 60), four UInt32 fields (16, so
-            /// 76), Reserv (16), giving 92 bytes, the value Create_SIEP writes to Hdr_len.
-            /// </summary>
             public UInt32 ID4;
             /// <summary>
             /// резерв

@@ -505,9 +505,7 @@ namespace UV1
 
             USB_pck_sz = 0;
 
-            VC_USB.USBAdapter adapter = null;
-
-            adapter = new VC_USB.USBAdapter();
+            VC_USB.USBAdapter adapter = new VC_USB.USBAdapter();
 
             int szPack;
 
@@ -572,7 +570,7 @@ namespace UV1
 
         public delegate void ExcellReporter_Invoker(String str);
 
-        public void ETarmTable_ViAna1() {
+        public void EHarmTable_ViAna1() {
             // выполняется в другом потоке
 
             ExcellReporter_Invoker Lbl_Invoker = new ExcellReporter_Invoker(Report_Lbl);
@@ -677,16 +675,16 @@ namespace UV1
                     case SIEP_Class.T_SIEP_cmd.SIEPcmd_SndDevInf:
                         break;
                     case SIEP_Class.T_SIEP_cmd.SIEPcmd_Snd_FS:
-                        String Pah_FS = Exp_Dir + "\\" + gEFileName + ".hex";
-                        File.WriteAllBytes(Pah_FS, mess);
-                        textBox1.AppendText("Сохранено в " + Pah_FS + "\r\n");
+                        String Path_FS = Exp_Dir + "\\" + gEFileName + ".hex";
+                        File.WriteAllBytes(Path_FS, mess);
+                        textBox1.AppendText("Сохранено в " + Path_FS + "\r\n");
                         textBox1.Refresh();
 
                         break;
                     case SIEP_Class.T_SIEP_cmd.SIEPcmd_Snd_FS_Cashe:
-                        Pah_FS = Exp_Dir + "\\" + gEFileName + ".hex";
-                        File.WriteAllBytes(Pah_FS, mess);
-                        textBox1.AppendText("Сохранено в " + Pah_FS + "\r\n");
+                        Path_FS = Exp_Dir + "\\" + gEFileName + ".hex";
+                        File.WriteAllBytes(Path_FS, mess);
+                        textBox1.AppendText("Сохранено в " + Path_FS + "\r\n");
                         textBox1.Refresh();
                         break;
                     case SIEP_Class.T_SIEP_cmd.SIEPcmd_SndVibrationCor:
@@ -838,7 +836,7 @@ namespace UV1
                                 break;
                         }
 
-                        Task.Factory.StartNew(ETarmTable_ViAna1);
+                        Task.Factory.StartNew(EHarmTable_ViAna1);
 
                         break;
                     case SIEP_Class.T_SIEP_cmd.SIEPcmd_SndStatus:
@@ -1065,9 +1063,7 @@ namespace UV1
 
         private void timer1_Tick(object sender, EventArgs e)
         {
-            VC_USB.USBAdapter adapter = null;
-
-            adapter = new VC_USB.USBAdapter();
+            VC_USB.USBAdapter adapter = new VC_USB.USBAdapter();
 
             if (adapter!=null)
             {

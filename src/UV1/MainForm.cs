@@ -418,9 +418,6 @@ namespace UV1
                                 case USB_Const.UTLP_ID:
                                     tmp_buf = new byte[szData + szTrHd];
 
-                                    szTrHd = Marshal.SizeOf(typeof(T_USB_TransportLevelHeader));
-                                    szData = UTLPH_rcv.UTL_data_size;
-                                    crc16 = UTLPH_rcv.CRC16;
                                     for (int i = 0; i < szData; i++)
                                         tmp_buf[i] = USB_message[szTrHd + i];
                                     break;
@@ -668,7 +665,7 @@ namespace UV1
                 byte[] mess = new byte[X_Sieph.Dat_len];
 
                 for (int i = 0; i < mess.Length; i++)
-                    mess[i] = USB_message[Marshal.SizeOf(typeof(SIEP_Class.T_SIEP_hdr)) + i];
+                    mess[i] = USB_message[szSiep + i];
 
                 switch (X_Sieph.cmd)
                 {
@@ -950,7 +947,7 @@ namespace UV1
             Marshal.Copy(ptr, Message, 0, szHdr);
             Marshal.FreeHGlobal(ptr);
 
-            UTLP_snd(Message, Marshal.SizeOf(Hdr));
+            UTLP_snd(Message, szHdr);
         }
 
         private void button3_Click(object sender, EventArgs e)
